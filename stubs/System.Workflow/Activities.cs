@@ -50,7 +50,8 @@ namespace System.Workflow.Activities
             CurrentStateName = InitialStateName;
         }
 
-        // The handler of the current state that waits for this event; EventDeliveryFailedException if none.
+        // The handler of the current state that waits for this event, its HandleExternalEventActivity given
+        // the event's args; EventDeliveryFailedException if none.
         internal EventDrivenActivity Handler(Type interfaceType, string eventName, ExternalDataEventArgs e)
         {
             var state = (StateActivity)Activities.First(s => s.Name == CurrentStateName);
