@@ -8,8 +8,8 @@ namespace WorkflowLibrary7
     {
         private SetStateActivity setStateActivity2;
         private SetStateActivity setStateActivity1;
-        private EventDrivenActivity PCApprovedEven;
-        private EventDrivenActivity AdmittedIntoPartyEven;
+        private EventDrivenActivity PCApprovedEvent;
+        private EventDrivenActivity AdmittedIntoPartyEvent;
         private StateActivity 结束;
         private StateActivity 党委会审批;
         private HandleExternalEventActivity SubmitApplicationHandle;
@@ -24,8 +24,8 @@ namespace WorkflowLibrary7
             this.PCApprovedHandle = new HandleExternalEventActivity();
             this.setStateActivity1 = new SetStateActivity();
             this.SubmitApplicationHandle = new HandleExternalEventActivity();
-            this.PCApprovedEven = new EventDrivenActivity();
-            this.AdmittedIntoPartyEven = new EventDrivenActivity();
+            this.PCApprovedEvent = new EventDrivenActivity();
+            this.AdmittedIntoPartyEvent = new EventDrivenActivity();
             this.结束 = new StateActivity();
             this.党委会审批 = new StateActivity();
             this.提交入党申请书 = new StateActivity();
@@ -52,19 +52,19 @@ namespace WorkflowLibrary7
             this.SubmitApplicationHandle.EventName = "AdmittedIntoParty";
             this.SubmitApplicationHandle.InterfaceType = typeof(IClass);
             this.SubmitApplicationHandle.Name = "SubmitApplicationHandle";
-            this.SubmitApplicationHandle.Invoked += new EventHandler<ExternalDataEventArgs>(this.AdmittedIntoPartyInVoked);
+            this.SubmitApplicationHandle.Invoked += new EventHandler<ExternalDataEventArgs>(this.AdmittedIntoPartyInvoked);
             // 
-            // PCApprovedEven
+            // PCApprovedEvent
             // 
-            this.PCApprovedEven.Activities.Add(this.PCApprovedHandle);
-            this.PCApprovedEven.Activities.Add(this.setStateActivity2);
-            this.PCApprovedEven.Name = "PCApprovedEven";
+            this.PCApprovedEvent.Activities.Add(this.PCApprovedHandle);
+            this.PCApprovedEvent.Activities.Add(this.setStateActivity2);
+            this.PCApprovedEvent.Name = "PCApprovedEvent";
             // 
-            // AdmittedIntoPartyEven
+            // AdmittedIntoPartyEvent
             // 
-            this.AdmittedIntoPartyEven.Activities.Add(this.SubmitApplicationHandle);
-            this.AdmittedIntoPartyEven.Activities.Add(this.setStateActivity1);
-            this.AdmittedIntoPartyEven.Name = "AdmittedIntoPartyEven";
+            this.AdmittedIntoPartyEvent.Activities.Add(this.SubmitApplicationHandle);
+            this.AdmittedIntoPartyEvent.Activities.Add(this.setStateActivity1);
+            this.AdmittedIntoPartyEvent.Name = "AdmittedIntoPartyEvent";
             // 
             // 结束
             // 
@@ -72,12 +72,12 @@ namespace WorkflowLibrary7
             // 
             // 党委会审批
             // 
-            this.党委会审批.Activities.Add(this.PCApprovedEven);
+            this.党委会审批.Activities.Add(this.PCApprovedEvent);
             this.党委会审批.Name = "党委会审批";
             // 
             // 提交入党申请书
             // 
-            this.提交入党申请书.Activities.Add(this.AdmittedIntoPartyEven);
+            this.提交入党申请书.Activities.Add(this.AdmittedIntoPartyEvent);
             this.提交入党申请书.Name = "提交入党申请书";
             // 
             // Workflow1

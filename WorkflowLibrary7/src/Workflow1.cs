@@ -33,7 +33,7 @@ namespace WorkflowLibrary7
 		/// Runs when AdmittedIntoParty arrives in the initial state, just before the move to the
 		/// review state.
 		/// </summary>
-		private void AdmittedIntoPartyInVoked(object sender, ExternalDataEventArgs e)
+		private void AdmittedIntoPartyInvoked(object sender, ExternalDataEventArgs e)
         {
             MessageBox.Show("员工提交入党申请书");
         }
